@@ -1,4 +1,3 @@
-using System;
 using Misadex.Navision.PIM.Model;
 using System.Linq;
 

@@ -70,7 +70,7 @@ namespace Misadex.Navision.PIM.Repositories {
             DataContext.ExecuteCommand(sqlCommand, args.ToArray());
         }
 
-        protected void Query(string query, object[] parameters) {
+        protected void Query(string query, params object[] parameters) {
             DataContext.ExecuteQuery<object>(query, parameters);
         }
 

@@ -25,7 +25,7 @@ namespace Misadex.Navision.PIM.Model.Virtual {
                 } else {
                     // Cloned so that filling gaps never writes into BaseInfo. Only blank or empty
                     // fields take the master's value, and a field already set always wins.
-                    _info = BaseInfo.Clone<ProductInfo>();
+                    _info = SuperVirtual.Clone(BaseInfo);
                     if(string.IsNullOrWhiteSpace(_info.Comment)) {
                         _info.Comment = MasterInfo.Comment;
                     }
