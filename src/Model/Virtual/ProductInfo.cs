@@ -65,14 +65,14 @@ namespace Misadex.Navision.PIM.Model.Virtual
         public string LongDescriptionWeb { get { return convertBytes(LongDescriptionWebBytes); } }
 
         /// <summary>
-        /// A year of 1753 or earlier in Active To counts as "no period set", and the product is
-        /// then always active. Both bounds are checked only when Active To is set.
+        /// A date whose year is 1753 or earlier counts as unset and imposes no limit, as in
+        /// GroupML.IsActiveAt. Both ends are inclusive.
         /// </summary>
         public bool IsActiveAt(DateTime today)
         {
             // For example, with Active To in 2030 and Active From tomorrow, the product is not yet
             // active today.
-            if (ActiveTo.Year > 1753 && ActiveFrom > today) return false;
+            if (ActiveFrom.Year > 1753 && ActiveFrom > today) return false;
             if (ActiveTo.Year > 1753 && ActiveTo < today) return false;
             return true;
         }
