@@ -33,10 +33,10 @@ namespace System.Data.SqlServerCe
             set { Sqlite.ConnectionString = value; }
         }
 
-        public override string Database { get { return Sqlite.Database; } }
-        public override string DataSource { get { return Sqlite.DataSource; } }
-        public override string ServerVersion { get { return Sqlite.ServerVersion; } }
         public override ConnectionState State { get { return Sqlite.State; } }
+        public override string Database { get { throw new NotSupportedException(); } }
+        public override string DataSource { get { throw new NotSupportedException(); } }
+        public override string ServerVersion { get { throw new NotSupportedException(); } }
 
         public override void Open()
         {
@@ -185,20 +185,12 @@ namespace System.Data.SqlServerCe
 
         public override int FieldCount { get { return _reader.FieldCount; } }
         public override bool IsClosed { get { return _reader.IsClosed; } }
-        public override int RecordsAffected { get { return _reader.RecordsAffected; } }
-        public override bool HasRows { get { return _reader.HasRows; } }
-        public override int Depth { get { return _reader.Depth; } }
         public override string GetName(int ordinal) { return _reader.GetName(ordinal); }
-        public override int GetOrdinal(string name) { return _reader.GetOrdinal(name); }
         public override bool Read() { return _reader.Read(); }
         public override bool NextResult() { return _reader.NextResult(); }
         public override void Close() { _reader.Close(); }
         public override bool IsDBNull(int ordinal) { return _reader.IsDBNull(ordinal); }
         public override object GetValue(int ordinal) { return _reader.GetValue(ordinal); }
-        public override object this[int ordinal] { get { return GetValue(ordinal); } }
-        public override object this[string name] { get { return GetValue(GetOrdinal(name)); } }
-        public override Type GetFieldType(int ordinal) { return _reader.GetFieldType(ordinal); }
-        public override string GetDataTypeName(int ordinal) { return _reader.GetDataTypeName(ordinal); }
 
         public override string GetString(int ordinal)
         {
@@ -234,6 +226,14 @@ namespace System.Data.SqlServerCe
             return bytes != null ? new Guid(bytes) : new Guid(Convert.ToString(value, CultureInfo.InvariantCulture));
         }
 
+        public override int RecordsAffected { get { throw new NotSupportedException(); } }
+        public override bool HasRows { get { throw new NotSupportedException(); } }
+        public override int Depth { get { throw new NotSupportedException(); } }
+        public override object this[int ordinal] { get { throw new NotSupportedException(); } }
+        public override object this[string name] { get { throw new NotSupportedException(); } }
+        public override int GetOrdinal(string name) { throw new NotSupportedException(); }
+        public override Type GetFieldType(int ordinal) { throw new NotSupportedException(); }
+        public override string GetDataTypeName(int ordinal) { throw new NotSupportedException(); }
         public override byte GetByte(int ordinal) { throw new NotSupportedException(); }
         public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) { throw new NotSupportedException(); }
         public override char GetChar(int ordinal) { throw new NotSupportedException(); }
