@@ -64,7 +64,7 @@ namespace Misadex.Navision.PIM.Example
                 var text = item.GetProductML(market, language);
                 var master = item.GetMasterML(market, language);
                 Console.WriteLine("item {0} is {1}: {2}; master text of {3}: {4}", first.ItemNo, item.ProductCode, text.ProductName,
-                    master.ProductCode, master.Description);
+                    master?.ProductCode, master?.Description);
                 var images = text.GetAllImages();
                 Console.WriteLine("{0} images in all markets and languages, {1} in {2}/{3}", images.Count, text.GetSpecificImages().Count, market, language);
                 if (images.Any())

@@ -14,7 +14,7 @@ INSERT INTO [PIM Catalogue Line] VALUES
   ('SHOP', 'TOOLS', 'ROOT', 1, 10),
   ('SHOP', 'DRILLS', 'TOOLS', 2, 10);
 
--- The text of GARDEN is no longer active.
+-- The text of GARDEN is no longer active, and it has no Danish text.
 INSERT INTO [PIM Group ML] VALUES
   ('ROOT', 'WEB', 'EN', 'All products', '', x'', x'', '', '1753-01-01 00:00:00', '1753-01-01 00:00:00', '2026-01-15 00:00:00', 'ADMIN'),
   ('TOOLS', 'WEB', 'EN', 'Tools', '', x'', x'', '', '1753-01-01 00:00:00', '1753-01-01 00:00:00', '2026-01-15 00:00:00', 'ADMIN'),
@@ -22,8 +22,7 @@ INSERT INTO [PIM Group ML] VALUES
   ('GARDEN', 'WEB', 'EN', 'Garden', '', x'', x'', '', '1753-01-01 00:00:00', '2020-12-31 00:00:00', '2026-01-15 00:00:00', 'ADMIN'),
   ('ROOT', 'WEB', 'DA', 'Alle produkter', '', x'', x'', '', '1753-01-01 00:00:00', '1753-01-01 00:00:00', '2026-01-15 00:00:00', 'ADMIN'),
   ('TOOLS', 'WEB', 'DA', 'Værktøj', '', x'', x'', '', '1753-01-01 00:00:00', '1753-01-01 00:00:00', '2026-01-15 00:00:00', 'ADMIN'),
-  ('DRILLS', 'WEB', 'DA', 'Boremaskiner', '', x'', x'', '', '1753-01-01 00:00:00', '1753-01-01 00:00:00', '2026-01-15 00:00:00', 'ADMIN'),
-  ('GARDEN', 'WEB', 'DA', 'Have', '', x'', x'', '', '1753-01-01 00:00:00', '2020-12-31 00:00:00', '2026-01-15 00:00:00', 'ADMIN');
+  ('DRILLS', 'WEB', 'DA', 'Boremaskiner', '', x'', x'', '', '1753-01-01 00:00:00', '1753-01-01 00:00:00', '2026-01-15 00:00:00', 'ADMIN');
 
 -- DRILL-100 is the master of two variants; [System Name] is the company's item number.
 INSERT INTO [PIM Product] VALUES
@@ -36,7 +35,7 @@ INSERT INTO [PIM Product] VALUES
   ('HOSE', '', '3000', '5700000000079', 'GARDENCO');
 
 -- DRILL-100-R has no comment and empty descriptions of its own; the text of SAW is no longer
--- active and that of LASER not yet.
+-- active and that of LASER not yet. DRILL-100-B has a Danish text and its master has none.
 INSERT INTO [PIM Product ML] VALUES
   ('DRILL-100', 'WEB', 'EN', 'Cordless drill', '', cast('Compact 18 V drill with two batteries' as blob),
    cast('Keyless chuck, two speeds and a work light.' as blob), cast('Cordless drill for home and workshop' as blob), x'',
@@ -52,6 +51,8 @@ INSERT INTO [PIM Product ML] VALUES
   ('LASER', 'WEB', 'EN', 'Laser level', '', cast('Cross line laser' as blob), x'', x'', x'',
    '', '2099-01-01 00:00:00', '1753-01-01 00:00:00', '', '2026-01-15 00:00:00', 'ADMIN'),
   ('HOSE', 'WEB', 'EN', 'Garden hose', '', cast('Flexible hose' as blob), x'', x'', x'',
+   '', '1753-01-01 00:00:00', '1753-01-01 00:00:00', '', '2026-01-15 00:00:00', 'ADMIN'),
+  ('DRILL-100-B', 'WEB', 'DA', 'Akku-boremaskine, blå', '', cast('Blåt kabinet' as blob), x'', x'', x'',
    '', '1753-01-01 00:00:00', '1753-01-01 00:00:00', '', '2026-01-15 00:00:00', 'ADMIN'),
   ('HAMMER', 'WEB', 'DA', 'Klohammer', '', cast('Klohammer af stål' as blob), x'', x'', x'',
    '', '2020-01-01 00:00:00', '2099-12-31 00:00:00', '', '2026-01-15 00:00:00', 'ADMIN');

@@ -16,7 +16,8 @@ namespace Misadex.Navision.PIM.Tests
         [Fact]
         public void Rebuild_replaces_the_rows_of_its_catalogue_market_and_language()
         {
-            Assert.Equal(1, new Stager("SHOP", SampleDatabase.Danish).Rebuild());
+            // In Danish, GARDEN has no text and the master of DRILL-100-B has none either.
+            Assert.Equal(2, new Stager("SHOP", SampleDatabase.Danish).Rebuild());
             new Stager("SHOP", SampleDatabase.English).Rebuild();
             Assert.Equal(4, new Stager("SHOP", SampleDatabase.English).Rebuild());
 
@@ -35,7 +36,9 @@ namespace Misadex.Navision.PIM.Tests
             Assert.Contains("Cordless drill Best seller", (string)rows[2][2]);
             Assert.Equal(Guid.Empty.ToString(), rows[3][5].ToString());
 
-            Assert.Equal(new object[] { "TOOLS", "HAMMER" }, SampleDatabase.Execute(string.Format(Rows, "DA")).Single().Take(2));
+            var danish = SampleDatabase.Execute(string.Format(Rows, "DA"));
+            Assert.Equal(new[] { "DRILL-100-B", "HAMMER" }, danish.Select(r => r[1]));
+            Assert.Equal("Boremaskiner DRILL-100-B Akku-boremaskine, blå Blåt kabinet ", danish[0][2]);
         }
 
         [Fact]

@@ -4,8 +4,8 @@ namespace Misadex.Navision.PIM.Model {
     [Table()]
     public class ProductInGroup {
         /// <summary>
-        /// GroupCode and MarketCode form the key; several products share one group and market, told
-        /// apart by SortOrder.
+        /// GroupCode, MarketCode and ProductCode form the key; several products share one group and
+        /// market.
         /// </summary>
         [Column(Name = "PIM Group Code", IsPrimaryKey = true)]
         public string GroupCode { get; private set; }
@@ -13,7 +13,7 @@ namespace Misadex.Navision.PIM.Model {
         [Column(Name = "PIM Market Code", IsPrimaryKey = true)]
         public string MarketCode { get; private set; }
 
-        [Column(Name = "PIM Product Code", CanBeNull = false)]
+        [Column(Name = "PIM Product Code", IsPrimaryKey = true)]
         public string ProductCode { get; private set; }
 
         [Column(Name = "Sort Order", CanBeNull = false)]

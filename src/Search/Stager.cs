@@ -162,10 +162,9 @@ namespace Misadex.Navision.PIM.Search
             // today.
             foreach (var cl in Catalogue.CatalogueLines)
             {
-                // The group text must exist for the settings' market and language; a null result
-                // fails on the next line.
+                // A group without a text in the settings' market and language is skipped.
                 var glml = glr[cl.GroupCode, Settings.MarketCode, Settings.LanguageCode];
-                if (glml.IsActiveAt(today))
+                if (glml != null && glml.IsActiveAt(today))
                 {
                     var content = cl.GetContentFull(Settings);
                     foreach (var product in content)
@@ -180,7 +179,7 @@ namespace Misadex.Navision.PIM.Search
                             stage.Description = product.BaseInfo.Description;
                             stage.DescriptionWeb = product.BaseInfo.DescriptionWeb;
 
-                            if (product.IsVariant)
+                            if (product.IsVariant && product.MasterInfo != null)
                                 stage.Add(product.MasterInfo);
                             if (product.HasVariants)
                                 product.ProductVariants.ForEach(stage.Add);
