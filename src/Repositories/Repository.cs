@@ -24,7 +24,7 @@ namespace Misadex.Navision.PIM.Repositories {
             // Created on first query, so building a repository needs neither config nor a
             // connection. Deferred loading is off, so the entities never lazy-load related rows.
             _dataContext = new Lazy<DataContext>(() => {
-                return new DataContext(ConnectionStringName()) {
+                return new DataContext(ConfiguredConnectionString()) {
                     DeferredLoadingEnabled = false
                 };
             });
@@ -33,7 +33,7 @@ namespace Misadex.Navision.PIM.Repositories {
         /// <summary>
         /// A missing config entry makes the indexer return null, which throws on access.
         /// </summary>
-        private string ConnectionStringName() {
+        private string ConfiguredConnectionString() {
             return ConfigurationManager.ConnectionStrings[ConnectionString].ConnectionString;
         }
 
@@ -59,8 +59,8 @@ namespace Misadex.Navision.PIM.Repositories {
         /// Deferred: the query runs only when the result is enumerated, so that must happen before
         /// Dispose.
         /// </summary>
-        protected IEnumerable<T> QueryInline<T>(string queryName, params object[] parameters) {
-            return DataContext.ExecuteQuery<T>(queryName, parameters);
+        protected IEnumerable<T> QueryInline<T>(string query, params object[] parameters) {
+            return DataContext.ExecuteQuery<T>(query, parameters);
         }
 
         protected void Query(string queryName, object parameters) {
@@ -86,8 +86,8 @@ namespace Misadex.Navision.PIM.Repositories {
             var properties = parameters.GetType().GetProperties().Where(p => p.GetValue(parameters, null) != null).ToList();
             // IndexOf finds the property's position in the filtered list, so placeholders stay
             // contiguous.
-            var names_a = properties.Select(p => string.Format("@{0} = {{{1}}}", p.Name, properties.IndexOf(p)));
-            names = string.Join(", ", names_a.ToArray());
+            var assignments = properties.Select(p => string.Format("@{0} = {{{1}}}", p.Name, properties.IndexOf(p)));
+            names = string.Join(", ", assignments.ToArray());
             return properties.Select(p => p.GetValue(parameters, null));
         }
 
