@@ -92,8 +92,7 @@ namespace Misadex.Navision.PIM.Model {
         /// </summary>
         public List<PimImageRelation> GetAllImages() {
             var r = new ImageRelationRepository();
-            var l = r.AllForPimEntity(ProductCode, PimImageRelation.PimEntity.Product);
-            return l;
+            return r.AllForPimEntity(ProductCode, PimImageRelation.PimEntity.Product);
         }
 
         /// <summary>
@@ -101,8 +100,7 @@ namespace Misadex.Navision.PIM.Model {
         /// </summary>
         public List<PimImageRelation> GetSpecificImages() {
             var r = new ImageRelationRepository();
-            var l = r.AllForPimEntity(ProductCode, PimImageRelation.PimEntity.Product, MarketCode, LanguageCode);
-            return l;
+            return r.AllForPimEntity(ProductCode, PimImageRelation.PimEntity.Product, MarketCode, LanguageCode);
         }
 
         /// <summary>

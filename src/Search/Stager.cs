@@ -199,9 +199,7 @@ namespace Misadex.Navision.PIM.Search
 
         protected void deleteCurrent()
         {
-            var marketCode = Settings.MarketCode;
-            var languageCode = Settings.LanguageCode;
-            Repository.Delete(CatalogueCode, marketCode, languageCode);
+            Repository.Delete(CatalogueCode, Settings.MarketCode, Settings.LanguageCode);
         }
         protected void insertLines(IEnumerable<StageLine> lines)
         {

@@ -127,13 +127,10 @@ namespace Misadex.Navision.PIM.Model.Virtual
             if (branch.Children == null) branch.Children = Level(branch.GroupLevel + 1).ToList();
             foreach (var line in branch.Children)
             {
-                // The loop variable is copied so the Where lambda captures a fixed line. The query
-                // is run at once by ToList in any case.
-                var l = line;
                 // Children are assigned before the recursive call, so the recursion skips its null
                 // branch for them. Only level-1 children come out ordered by SortOrder; deeper
                 // children keep the order of CatalogueLines.
-                line.Children = CatalogueLines.Where(p => p.GroupLevel == l.GroupLevel + 1 && p.ParentGroupCode == l.GroupCode).ToList();
+                line.Children = CatalogueLines.Where(p => p.GroupLevel == line.GroupLevel + 1 && p.ParentGroupCode == line.GroupCode).ToList();
                 line.Parent = branch;
                 buildTree(line);
             }

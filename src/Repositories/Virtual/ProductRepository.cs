@@ -63,14 +63,12 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
         /// </summary>
         internal List<PimImageRelation> GetImages(string productCode)
         {
-            var seq = Query<PimImageRelation>("ProductImages Get", new
+            return Query<PimImageRelation>("ProductImages Get", new
             {
                 ProductCode = productCode,
                 MarketCode = _settings.MarketCode,
                 LanguageCode = _settings.LanguageCode
-            });
-
-            return seq.ToList();
+            }).ToList();
         }
 
         /// <summary>
@@ -78,27 +76,25 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
         /// </summary>
         internal IEnumerable<RawAttributeNameValue> GetAttributes(string productCode)
         {
-            var seq = Query<RawAttributeNameValue>("AttributeNameValue Get", new
+            return Query<RawAttributeNameValue>("AttributeNameValue Get", new
             {
                 ProductCode = productCode,
                 MarketCode = _settings.MarketCode,
                 LanguageCode = _settings.LanguageCode
             });
-            return seq;
         }
 
         internal ProductInfo GetInfo(string productCode)
         {
-            var data = Query<ProductInfo>("ProductInfo Get", new
+            // Returns null when the product does not exist for this market and language.
+            return Query<ProductInfo>("ProductInfo Get", new
             {
                 ProductCode = productCode,
                 MarketCode = _settings.MarketCode,
                 LanguageCode = _settings.LanguageCode,
                 Webdata = _settings.Webdata,
                 LimitDate = _settings.LimitDate
-            });
-            // Returns null when the product does not exist for this market and language.
-            return data.FirstOrDefault();
+            }).FirstOrDefault();
         }
 
         /// <summary>
@@ -106,7 +102,7 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
         /// </summary>
         internal IEnumerable<ProductInfo> GetFromGroup(string groupCode)
         {
-            var data = Query<ProductInfo>("ProductInfo Group Get", new
+            return Query<ProductInfo>("ProductInfo Group Get", new
             {
                 GroupCode = groupCode,
                 MarketCode = _settings.MarketCode,
@@ -114,7 +110,6 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
                 Webdata = _settings.Webdata,
                 LimitDate = _settings.LimitDate
             });
-            return data;
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
 
             // The procedure name is prefixed with the company database, for example a company
             // "ACME" calls "ACME$Product List Get".
-            var data = Query<ProductSearchResult>(CompanyDatabase + "$Product List Get", new
+            return Query<ProductSearchResult>(CompanyDatabase + "$Product List Get", new
             {
                 CatalogueCode = catalogueCode,
                 MarketCode = settings.MarketCode,
@@ -54,8 +54,7 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
                 Campaigncode = campaignCode ?? "",
                 CustomerNo = customerNo ?? "",
                 Currency = currencyCode ?? ""
-            });
-            return data.ToList();
+            }).ToList();
         }
     }
 }
