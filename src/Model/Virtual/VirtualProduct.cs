@@ -72,7 +72,7 @@ namespace Misadex.Navision.PIM.Model.Virtual {
             ProductVariants = 
                 (from a in value
                 group a by a.ProductCode into g
-                select new ProductVariant(from p in g select p)).ToList();
+                select new ProductVariant(g)).ToList();
         }
 
         public bool IsVariant { get; internal set; }

@@ -44,7 +44,7 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
                 CatalogueCode = catalogueCode,
                 MarketCode = _settings.MarketCode,
                 LanguageCode = _settings.LanguageCode,
-                @Webdata = _settings.Webdata,
+                Webdata = _settings.Webdata,
                 LimitDate = _settings.LimitDate
             }).FirstOrDefault();
         }

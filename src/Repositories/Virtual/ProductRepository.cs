@@ -53,7 +53,7 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
                 ProductCode = productCode,
                 MarketCode = _settings.MarketCode,
                 LanguageCode = _settings.LanguageCode,
-                @Webdata = _settings.Webdata,
+                Webdata = _settings.Webdata,
                 LimitDate = _settings.LimitDate
             });
         }
