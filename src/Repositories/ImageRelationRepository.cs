@@ -42,9 +42,9 @@ namespace Misadex.Navision.PIM.Repositories
 		/// </summary>
 		public PimImageRelation GetInstance(Guid imageInstanceId)
 		{
-			var temp = QueryInline<PimImageRelation>("select * from [PIM Image Relation] WHERE [Image Instance ID] = {0}", imageInstanceId).FirstOrDefault();
-			if (temp == null) throw new PimException("Image relation with instance id {0} was not found.", imageInstanceId);
-			return temp;
+			var relation = QueryInline<PimImageRelation>("select * from [PIM Image Relation] WHERE [Image Instance ID] = {0}", imageInstanceId).FirstOrDefault();
+			if (relation == null) throw new PimException("Image relation with instance id {0} was not found.", imageInstanceId);
+			return relation;
 		}
 	}
 }

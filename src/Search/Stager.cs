@@ -143,14 +143,14 @@ namespace Misadex.Navision.PIM.Search
                             CatalogueCode, Settings.MarketCode, Settings.LanguageCode);
 
             var lines = build();
-            var i = lines.Count;
-            Log.InfoFormat("Lines fetcheds for {0}. Count is {1}", CatalogueCode, i);
+            var count = lines.Count;
+            Log.InfoFormat("Lines fetcheds for {0}. Count is {1}", CatalogueCode, count);
             // The delete and the inserts run as separate statements, so a failure while inserting
             // leaves the table partly filled.
             deleteCurrent();
             insertLines(lines);
             Log.InfoFormat("Catalogue {0} is built", CatalogueCode);
-            return i;
+            return count;
         }
 
         protected List<StageLine> build()
