@@ -1,6 +1,7 @@
 using System;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
+using System.Data.SqlTypes;
 
 namespace Misadex.Navision.PIM.Model {
     /// <summary>
@@ -51,10 +52,10 @@ namespace Misadex.Navision.PIM.Model {
         /// inclusive: ActiveTo equal to today is still active.
         /// </summary>
         public bool IsActiveAt(DateTime today) {
-            if (ActiveFrom.Year > 1753 && ActiveFrom > today) {
+            if (ActiveFrom.Year > SqlDateTime.MinValue.Value.Year && ActiveFrom > today) {
                 return false;
             }
-            if (ActiveTo.Year > 1753 && ActiveTo < today) {
+            if (ActiveTo.Year > SqlDateTime.MinValue.Value.Year && ActiveTo < today) {
                 return false;
             }
             return true;

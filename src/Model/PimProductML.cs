@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
+using System.Data.SqlTypes;
 using Misadex.Navision.PIM.Repositories;
 
 namespace Misadex.Navision.PIM.Model {
@@ -108,10 +109,10 @@ namespace Misadex.Navision.PIM.Model {
         /// inclusive.
         /// </summary>
         public bool IsActiveAt(DateTime today) {
-            if(ActiveFrom.Year > 1753 && ActiveFrom > today) {
+            if(ActiveFrom.Year > SqlDateTime.MinValue.Value.Year && ActiveFrom > today) {
                  return false;
             }
-            if(ActiveTo.Year > 1753 && ActiveTo < today) {
+            if(ActiveTo.Year > SqlDateTime.MinValue.Value.Year && ActiveTo < today) {
                  return false;
             }
             return true;

@@ -1,7 +1,7 @@
 using System;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using System.Data.SqlClient;
+using System.Data.SqlTypes;
 
 namespace Misadex.Navision.PIM.Model.Virtual
 {
@@ -72,8 +72,8 @@ namespace Misadex.Navision.PIM.Model.Virtual
         {
             // For example, with Active To in 2030 and Active From tomorrow, the product is not yet
             // active today.
-            if (ActiveFrom.Year > 1753 && ActiveFrom > today) return false;
-            if (ActiveTo.Year > 1753 && ActiveTo < today) return false;
+            if (ActiveFrom.Year > SqlDateTime.MinValue.Value.Year && ActiveFrom > today) return false;
+            if (ActiveTo.Year > SqlDateTime.MinValue.Value.Year && ActiveTo < today) return false;
             return true;
         }
 	}
