@@ -72,7 +72,7 @@ namespace Misadex.Navision.PIM.Repositories.Virtual
         }
 
         /// <summary>
-        /// Returns the sequence without materialising it, so enumerating it runs the query.
+        /// The rows as Repository.Query returns them: the query has already run and its rows are listed.
         /// </summary>
         internal IEnumerable<RawAttributeNameValue> GetAttributes(string productCode)
         {
